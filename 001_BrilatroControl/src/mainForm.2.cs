@@ -13,14 +13,14 @@ namespace Brilatro_Control
             if (ready)
             {
                 dev_Brilatro.REG0xC_7_4_val = REG0xC_7_4_CB.SelectedIndex;
-                int tmp = dev_Brilatro.reg_group[0][(int)registers.reg_0xc].Value;
+                int tmp = dev_Brilatro.reg_group[0][(int)Quamevel.RegID.REG_0xC_LOCK_DET_1].Value;
                 // Read-modify-write: clear only bits 7:4 so the DIV select in bits 3:0 and any
                 // upper bits survive this change.
                 tmp &= ~0xF0;
                 // Index masked to 4 bits; e.g. index 2 gives 0x20 in the cleared field.
                 tmp |= (dev_Brilatro.REG0xC_7_4_val & 0xF) << 4;
-                dev_Brilatro.reg_group[0][(int)registers.reg_0xc].Value = tmp;
-                dev_Brilatro.RegWrite(dev_Brilatro.reg_group[0][(int)registers.reg_0xc]);
+                dev_Brilatro.reg_group[0][(int)Quamevel.RegID.REG_0xC_LOCK_DET_1].Value = tmp;
+                dev_Brilatro.RegWrite(dev_Brilatro.reg_group[0][(int)Quamevel.RegID.REG_0xC_LOCK_DET_1]);
 
                 // Settings are saved after every register write so the file matches the hardware.
                 fileio = new Quamevel.FileIO();
@@ -35,12 +35,12 @@ namespace Brilatro_Control
             if (ready)
             {
                 dev_Brilatro.REG0xC_3_0_val = REG0xC_3_0_CB.SelectedIndex;
-                int tmp = dev_Brilatro.reg_group[0][(int)registers.reg_0xc].Value;
+                int tmp = dev_Brilatro.reg_group[0][(int)Quamevel.RegID.REG_0xC_LOCK_DET_1].Value;
                 // Clears bits 3:0 only, leaving the VCO select field in 7:4 untouched.
                 tmp &= ~0xf;
                 tmp |= (dev_Brilatro.REG0xC_3_0_val & 0xF);
-                dev_Brilatro.reg_group[0][(int)registers.reg_0xc].Value = tmp;
-                dev_Brilatro.RegWrite(dev_Brilatro.reg_group[0][(int)registers.reg_0xc]);
+                dev_Brilatro.reg_group[0][(int)Quamevel.RegID.REG_0xC_LOCK_DET_1].Value = tmp;
+                dev_Brilatro.RegWrite(dev_Brilatro.reg_group[0][(int)Quamevel.RegID.REG_0xC_LOCK_DET_1]);
 
                 fileio = new Quamevel.FileIO();
                 fileio.SaveValues(dev_Brilatro.cfgFileName, dev_Brilatro);
@@ -50,13 +50,13 @@ namespace Brilatro_Control
         #region REG0xB bits 5:4
         public void update_REG0xB_54()
         {
-            int tmp = dev_Brilatro.reg_group[0][(int)registers.reg_0xb].Value;
+            int tmp = dev_Brilatro.reg_group[0][(int)Quamevel.RegID.REG_0xB_MISC].Value;
             // Clears bits 5:4; the 0-3 value then fills exactly this two-bit field, e.g. 3 << 4 =
             // 0x30.
             tmp &= ~0x30;
             tmp |= dev_Brilatro.REG0xB_54_val << 4;
-            dev_Brilatro.reg_group[0][(int)registers.reg_0xb].Value = tmp;
-            dev_Brilatro.RegWrite(dev_Brilatro.reg_group[0][(int)registers.reg_0xb]);
+            dev_Brilatro.reg_group[0][(int)Quamevel.RegID.REG_0xB_MISC].Value = tmp;
+            dev_Brilatro.RegWrite(dev_Brilatro.reg_group[0][(int)Quamevel.RegID.REG_0xB_MISC]);
         }
         private void Reg54_RB_CheckedChanged(object sender, EventArgs e)
         {

@@ -34,6 +34,11 @@ namespace Brilatro_Control
         private string app_date = DateTime.Now.ToString();
         private Thread thread = null;
         Display_Wait displayWait = null;
+        public Device dev_Brilatro = null;
+        FileIO fileio = null;
+        int selected_reggrp_index = 0;
+        int selected_reggrp_reg_index = 0;
+        string[] init_sel_store = null;
 
         string soundPath = System.IO.Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath) + @"\music\chimes.WAV";
         private bool regeventflag = false;
@@ -616,9 +621,8 @@ namespace Brilatro_Control
                 dev_Brilatro.fullPdn = fullPdn_CB.Checked;
                 if (dev_Brilatro.fullPdn)
                 {
-                    // Adding 1 sets bit 0 only while that bit is clear. If it is already set, the
-                    // add carries into bit 1.
-                    dev_Brilatro.reg_group[0][7].Value = dev_Brilatro.reg_group[0][7].Value + 1;
+                    // Sets bit 0 and keeps bits 11..1 of the 12-bit register.
+                    dev_Brilatro.reg_group[0][7].Value = dev_Brilatro.reg_group[0][7].Value | 0x01;
                 }
                 else
                 {
@@ -684,9 +688,9 @@ namespace Brilatro_Control
         {
             // Only the radio button is set here. Its CheckedChanged handler runs
             // update_synth_panel again only when ready is true.
-            if (dev_Brilatro.synthMode == VCO_MODE.INTEGER_N) intN_RB.Checked = true;
-            else if (dev_Brilatro.synthMode == VCO_MODE.FRACTIONAL_N_10BIT) fracN10_RB.Checked = true;
-            else if (dev_Brilatro.synthMode == VCO_MODE.FRACTIONAL_N_18BIT) fracN18_RB.Checked = true;
+            if (dev_Brilatro.synthMode == VCO_MODE.INT) intN_RB.Checked = true;
+            else if (dev_Brilatro.synthMode == VCO_MODE.FRAC_10) fracN10_RB.Checked = true;
+            else if (dev_Brilatro.synthMode == VCO_MODE.FRAC_18) fracN18_RB.Checked = true;
 
             // Each refresh re-enables the synthesizer controls, even if sxPDn had disabled them.
             dev_Brilatro.switch_mode(true);
@@ -750,11 +754,11 @@ namespace Brilatro_Control
             if (ready)
             {
                 if (intN_RB.Checked)
-                    dev_Brilatro.synthMode = VCO_MODE.INTEGER_N;
+                    dev_Brilatro.synthMode = VCO_MODE.INT;
                 else if (fracN10_RB.Checked)
-                    dev_Brilatro.synthMode = VCO_MODE.FRACTIONAL_N_10BIT;
+                    dev_Brilatro.synthMode = VCO_MODE.FRAC_10;
                 else if (fracN18_RB.Checked)
-                    dev_Brilatro.synthMode = VCO_MODE.FRACTIONAL_N_18BIT;
+                    dev_Brilatro.synthMode = VCO_MODE.FRAC_18;
 
                 update_synth_panel();
             }
@@ -766,11 +770,11 @@ namespace Brilatro_Control
             if (ready)
             {
                 if (intN_RB.Checked)
-                    dev_Brilatro.synthMode = VCO_MODE.INTEGER_N;
+                    dev_Brilatro.synthMode = VCO_MODE.INT;
                 else if (fracN10_RB.Checked)
-                    dev_Brilatro.synthMode = VCO_MODE.FRACTIONAL_N_10BIT;
+                    dev_Brilatro.synthMode = VCO_MODE.FRAC_10;
                 else if (fracN18_RB.Checked)
-                    dev_Brilatro.synthMode = VCO_MODE.FRACTIONAL_N_18BIT;
+                    dev_Brilatro.synthMode = VCO_MODE.FRAC_18;
                 update_synth_panel();
             }
 
@@ -781,11 +785,11 @@ namespace Brilatro_Control
             if (ready)
             {
                 if (intN_RB.Checked)
-                    dev_Brilatro.synthMode = VCO_MODE.INTEGER_N;
+                    dev_Brilatro.synthMode = VCO_MODE.INT;
                 else if (fracN10_RB.Checked)
-                    dev_Brilatro.synthMode = VCO_MODE.FRACTIONAL_N_10BIT;
+                    dev_Brilatro.synthMode = VCO_MODE.FRAC_10;
                 else if (fracN18_RB.Checked)
-                    dev_Brilatro.synthMode = VCO_MODE.FRACTIONAL_N_18BIT;
+                    dev_Brilatro.synthMode = VCO_MODE.FRAC_18;
                 update_synth_panel();
             }
 
@@ -821,7 +825,7 @@ namespace Brilatro_Control
                     // Strips a leading "0x" or "x" before hex parsing. "0x1A" becomes "1A" → 26.
                     // Text that is not hex makes int.Parse throw.
                     if (tempstr.ToUpper().Contains("0X")) tempstr = tempstr.Remove(0, 2);
-                    else if (tempstr.Contains("X")) tempstr = tempstr.Remove(0, 1);
+                    else if (tempstr.ToUpper().Contains("X")) tempstr = tempstr.Remove(0, 1);
 
 
                     dev_Brilatro.visMuxAddr = int.Parse(tempstr, System.Globalization.NumberStyles.HexNumber);
@@ -843,7 +847,7 @@ namespace Brilatro_Control
                 {
                     string tempstr = visMuxAddr_TB.Text;
                     if (tempstr.ToUpper().Contains("0X")) tempstr = tempstr.Remove(0, 2);
-                    else if (tempstr.Contains("X")) tempstr = tempstr.Remove(0, 1);
+                    else if (tempstr.ToUpper().Contains("X")) tempstr = tempstr.Remove(0, 1);
 
 
                     dev_Brilatro.visMuxAddr = int.Parse(tempstr, System.Globalization.NumberStyles.HexNumber);

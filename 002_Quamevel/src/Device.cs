@@ -1084,14 +1084,12 @@ namespace Quamevel
             if (onOff == STATE.OFF)
             {
                 fullPdn = false;
-                // Clearing uses a mask, but setting adds 1. Calling this with ON while bit 0 is
-                // already set carries into bit 1.
                 reg_group[0][7].Value &= (0xffe);
             }
             else
             {
                 fullPdn = true;
-                reg_group[0][7].Value += (0x1);
+                reg_group[0][7].Value |= (0x1);
             }
             RegWrite(reg_group[0][7]);
         }

@@ -446,6 +446,7 @@ namespace Quamevel
                 sw.WriteLine("MODIN_PIN:" + device.modIn_pin);
                 sw.WriteLine("VISMUX_PIN:" + device.visMux_pin);
                 sw.WriteLine("LD_PIN:" + device.ld_pin);
+                sw.WriteLine("RD_ADR:" + device.visMuxAddr);
 
                 sw.WriteLine("REPEAT_OPT:" + device.repeat_prog_enable);
                 sw.WriteLine("FRQ_XO:" + device.FRQ_XO);
