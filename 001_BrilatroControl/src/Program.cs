@@ -13,7 +13,10 @@ namespace Brilatro_Control
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new mainForm());
+            mainForm form = new mainForm();
+            // A window whose construction failed has closed itself already.
+            if (!form.IsDisposed)
+                Application.Run(form);
         }
     }
 }

@@ -19,10 +19,15 @@ namespace Brilatro_Control
         public void exit_app(string display_text)
         {
             MessageBox.Show(display_text);
-            // The wait window is closed before cleanup so it doesn't outlive the exit.
-            displayWait.Close();
-            displayWait.Dispose();
-            dev_Brilatro.CleanUp();
+            // The wait window is closed before cleanup so it doesn't outlive the exit. Either may
+            // not exist yet when construction failed.
+            if (displayWait != null)
+            {
+                displayWait.Close();
+                displayWait.Dispose();
+            }
+            if (dev_Brilatro != null)
+                dev_Brilatro.CleanUp();
             Application.Exit();
             this.Close();
         }
@@ -63,9 +68,9 @@ namespace Brilatro_Control
             }
             catch (Exception ex)
             {
-                // Execution goes on after exit_app returns, so the lines below run even when
-                // construction failed.
+                // Construction stops here: the lines below need the device.
                 exit_app("Application Initialization Error : " + ex.ToString());
+                return;
             }
             // Load default values
             selected_reggrp_index = 0;
@@ -482,11 +487,10 @@ namespace Brilatro_Control
             {
                 if (clkPin_TB.Text != null && clkPin_TB.Text != "")
                 {
-                    // Convert.ToInt16 throws on text that is not a number or is out of Int16
-                    // range, and nothing here catches it. Only pins 0..9 are accepted. Any other
-                    // number is ignored, and the box keeps the typed text.
-                    int tempval = Convert.ToInt16(clkPin_TB.Text);
-                    if (tempval > -1 && tempval < 10)
+                    // Only pins 0..9 are accepted. Any other number, or text that is not a
+                    // number, is ignored, and the box keeps the typed text.
+                    int tempval;
+                    if (int.TryParse(clkPin_TB.Text, out tempval) && tempval > -1 && tempval < 10)
                     {
                         dev_Brilatro.clk_pin = tempval;
                         // Setting Text to the same string does not raise TextChanged again.
@@ -506,8 +510,8 @@ namespace Brilatro_Control
             {
                 if (dataPin_TB.Text != null && dataPin_TB.Text != "")
                 {
-                    int tempval = Convert.ToInt16(dataPin_TB.Text);
-                    if (tempval > -1 && tempval < 10)
+                    int tempval;
+                    if (int.TryParse(dataPin_TB.Text, out tempval) && tempval > -1 && tempval < 10)
                     {
                         dev_Brilatro.data_pin = tempval;
                         dataPin_TB.Text = dev_Brilatro.data_pin.ToString();
@@ -524,8 +528,8 @@ namespace Brilatro_Control
             {
                 if (csPin_TB.Text != null && csPin_TB.Text != "")
                 {
-                    int tempval = Convert.ToInt16(csPin_TB.Text);
-                    if (tempval > -1 && tempval < 10)
+                    int tempval;
+                    if (int.TryParse(csPin_TB.Text, out tempval) && tempval > -1 && tempval < 10)
                     {
                         dev_Brilatro.cs_pin = tempval;
                         csPin_TB.Text = dev_Brilatro.cs_pin.ToString();
@@ -542,8 +546,8 @@ namespace Brilatro_Control
             {
                 if (modInPin_TB.Text != null && modInPin_TB.Text != "")
                 {
-                    int tempval = Convert.ToInt16(modInPin_TB.Text);
-                    if (tempval > -1 && tempval < 10)
+                    int tempval;
+                    if (int.TryParse(modInPin_TB.Text, out tempval) && tempval > -1 && tempval < 10)
                     {
                         dev_Brilatro.modIn_pin = tempval;
                         modInPin_TB.Text = dev_Brilatro.modIn_pin.ToString();
@@ -560,8 +564,8 @@ namespace Brilatro_Control
             {
                 if (visMuxPin_TB.Text != null && visMuxPin_TB.Text != "")
                 {
-                    int tempval = Convert.ToInt16(visMuxPin_TB.Text);
-                    if (tempval > -1 && tempval < 10)
+                    int tempval;
+                    if (int.TryParse(visMuxPin_TB.Text, out tempval) && tempval > -1 && tempval < 10)
                     {
                         dev_Brilatro.visMux_pin = tempval;
                         visMuxPin_TB.Text = dev_Brilatro.visMux_pin.ToString();
@@ -579,8 +583,8 @@ namespace Brilatro_Control
             {
                 if (ldPin_TB.Text != null && ldPin_TB.Text != "")
                 {
-                    int tempval = Convert.ToInt16(ldPin_TB.Text);
-                    if (tempval > -1 && tempval < 10)
+                    int tempval;
+                    if (int.TryParse(ldPin_TB.Text, out tempval) && tempval > -1 && tempval < 10)
                     {
                         dev_Brilatro.ld_pin = tempval;
                         ldPin_TB.Text = dev_Brilatro.ld_pin.ToString();
@@ -732,12 +736,12 @@ namespace Brilatro_Control
                 }
                 else
                 {
-                    // Clearing depends on the mode: bit 1 in sxMode 0, otherwise bit 4.
+                    // Clearing depends on the mode: bit 1 in sxMode 0, otherwise bits 1 and 4.
                     // update_synth_panel clears bit 4 on every call.
                     if (dev_Brilatro.sxMode == 0)
                         dev_Brilatro.reg_group[0][7].Value &= 0xFFD;
                     else
-                        dev_Brilatro.reg_group[0][7].Value &= 0xFEF;
+                        dev_Brilatro.reg_group[0][7].Value &= 0xFED;
 
                     SX_mode_GB.Enabled = true;
                     fVco_NUD.Enabled = true;
@@ -797,9 +801,9 @@ namespace Brilatro_Control
 
         private void visMuxRead_BTN_Click(object sender, EventArgs e)
         {
-            // Register 7 is overwritten with a fixed value, not masked, so the power-down bits set
-            // through the checkboxes are lost until they are toggled again.
-            dev_Brilatro.reg_group[0][7].Value = 0x140;
+            // Only the MUX_OUT field (bits 8:6) of register 7 is set, to serial data out; the
+            // power-down and mode bits stay.
+            dev_Brilatro.reg_group[0][7].Value = (dev_Brilatro.reg_group[0][7].Value & ~0x1C0) | 0x140;
             dev_Brilatro.RegWrite(dev_Brilatro.reg_group[0][7]);
             
 
@@ -823,12 +827,15 @@ namespace Brilatro_Control
                 {
                     string tempstr = visMuxAddr_TB.Text;
                     // Strips a leading "0x" or "x" before hex parsing. "0x1A" becomes "1A" → 26.
-                    // Text that is not hex makes int.Parse throw.
+                    // Text that is not hex is ignored.
                     if (tempstr.ToUpper().Contains("0X")) tempstr = tempstr.Remove(0, 2);
                     else if (tempstr.ToUpper().Contains("X")) tempstr = tempstr.Remove(0, 1);
 
 
-                    dev_Brilatro.visMuxAddr = int.Parse(tempstr, System.Globalization.NumberStyles.HexNumber);
+                    int tempaddr;
+                    if (!int.TryParse(tempstr, System.Globalization.NumberStyles.HexNumber, null, out tempaddr))
+                        return;
+                    dev_Brilatro.visMuxAddr = tempaddr;
                     visMuxAddr_TB.Text = "0x" + dev_Brilatro.visMuxAddr.ToString("X2");
                     fileio = new FileIO();
                     fileio.SaveValues(dev_Brilatro.cfgFileName, dev_Brilatro);
@@ -850,7 +857,10 @@ namespace Brilatro_Control
                     else if (tempstr.ToUpper().Contains("X")) tempstr = tempstr.Remove(0, 1);
 
 
-                    dev_Brilatro.visMuxAddr = int.Parse(tempstr, System.Globalization.NumberStyles.HexNumber);
+                    int tempaddr;
+                    if (!int.TryParse(tempstr, System.Globalization.NumberStyles.HexNumber, null, out tempaddr))
+                        return;
+                    dev_Brilatro.visMuxAddr = tempaddr;
                     visMuxAddr_TB.Text = "0x" + dev_Brilatro.visMuxAddr.ToString("X2");
                     fileio = new FileIO();
                     fileio.SaveValues(dev_Brilatro.cfgFileName, dev_Brilatro);

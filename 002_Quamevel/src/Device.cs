@@ -400,6 +400,7 @@ namespace Quamevel
                 }
             }
             catch {}
+            if (key != null) key.Close();
           
             // if still not able to get the location, try at the local machine
             key = Registry.LocalMachine;
@@ -1114,9 +1115,9 @@ namespace Quamevel
             DIV_R = rDiv_val;
             int val;
             val = reg_group[0][5].Value;
-            // Unlike set_RDIV_REG, this writes DIV_R itself, not DIV_R minus 1.
+            // Like set_RDIV_REG, the field holds DIV_R minus 1.
             val &= ~0x1f;
-            val += (DIV_R & 0x1f);
+            val += ((DIV_R - 1) & 0x1f);
             reg_group[0][5].Value = val;
             RegWrite(reg_group[0][5]);
         }
@@ -1182,7 +1183,7 @@ namespace Quamevel
 
         /// <summary>
         /// Builds REG_0xC in the map from the LD_* fields: hysteresis in bits 11:10, LD_DIV in bits
-        /// 9:8, analog delay in bits 7:4, and LD_DIV again in bits 3:0. Nothing is written to the
+        /// 9:8, analog delay in bits 7:4, and LD_TIMER in bits 3:0. Nothing is written to the
         /// device.
         /// </summary>
         public void update_REG3_LD_Param()
@@ -1191,7 +1192,7 @@ namespace Quamevel
             val = ((LD_HYS & 0x3) << 10);
             val += ((LD_DIV & 0x3) << 8);
             val += ((LD_ANA_DLY & 0xf) << 4);
-            val += (LD_DIV & 0xf);
+            val += (LD_TIMER & 0xf);
             reg_group[0][12].Value = val;
         }
 

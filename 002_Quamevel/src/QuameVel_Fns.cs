@@ -272,7 +272,8 @@ namespace Quamevel
             if (file_stream != null)
                 file_stream.Close();
 
-            if (file_stream == null)
+            // A closed stream can no longer be written.
+            if (file_stream == null || !file_stream.CanWrite)
                 return true;
             else
                 return false;
@@ -439,7 +440,8 @@ namespace Quamevel
             try
             {
                 // StreamWriter object for writing to configuration file
-                StreamWriter sw = new StreamWriter(file_name);
+                using (StreamWriter sw = new StreamWriter(file_name))
+                {
                 sw.WriteLine("CS_PIN:" + device.cs_pin);
                 sw.WriteLine("CLK_PIN:" + device.clk_pin);
                 sw.WriteLine("DATA_PIN:" + device.data_pin);
@@ -513,6 +515,7 @@ namespace Quamevel
                     sw.WriteLine("");
                 }
                 sw.Close();
+                }
 
             }
             catch

@@ -68,12 +68,11 @@ namespace Quamevel
             set
             {
                 int mask = (1 << length) - 1;
-                // The cast to ushort clears bits 16 and up of val, so a value over 16 bits loses
-                // its upper part on any field write.
-                val &= (ushort)~(mask << sbit);
+                // Only the field's bits are cleared; the rest of val, bits 16 and up included, stays.
+                val &= ~(mask << sbit);
                 // The new value is masked to length bits first, so it cannot spill into
                 // neighbouring fields.
-                val |= (ushort)((value & mask) << sbit);
+                val |= ((value & mask) << sbit);
             }
         }
         public Boolean SendEnable

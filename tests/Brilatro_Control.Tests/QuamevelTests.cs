@@ -109,7 +109,7 @@ public class QuamevelTests
             d.set_MUX_OUT(MUX_OUT.SER_DATA_OUT);
             Assert.Equal(0x16C, Ui.Chip(d, 7));
             d.set_Main_DIV_R(3);
-            Assert.Equal(0x003, Ui.Chip(d, 5));
+            Assert.Equal(0x002, Ui.Chip(d, 5));
             d.set_Main_NDIV(50);
             Assert.Equal(18, d.reg_group[0][0].Value);
             d.set_FRAC_Div(45.6);
@@ -128,8 +128,9 @@ public class QuamevelTests
             d.LD_HYS = 1;
             d.LD_DIV = 2;
             d.LD_ANA_DLY = 3;
+            d.LD_TIMER = 5;
             d.update_REG3_LD_Param();
-            Assert.Equal(0x632, d.reg_group[0][12].Value);
+            Assert.Equal(0x635, d.reg_group[0][12].Value);
         });
     }
 
@@ -178,6 +179,9 @@ public class QuamevelTests
         Assert.Equal(7, r[4, 3]);
         r[4, 4] = 0x1A;
         Assert.Equal(0x0A0, r.Value);
+        Register wide = new Register(0, "REG_0_MAIN_NDIV", 0x12345);
+        wide[0, 4] = 0xA;
+        Assert.Equal(0x1234A, wide.Value);
         Ui.WithDevice(d =>
         {
             Assert.Equal(0xF, d.ParseBitInt(0xCF9, 4, 4));

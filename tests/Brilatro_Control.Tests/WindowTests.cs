@@ -157,6 +157,12 @@ public class WindowTests
             Ui.Get<CheckBox>(f, "sxPDn_CB").Checked = false;
             Assert.Equal(0x0, Ui.Chip(f.dev_Brilatro, 7) & 0x3);
             Assert.True(Ui.Get<NumericUpDown>(f, "fVco_NUD").Enabled);
+
+            // The aux synthesizer powers up again too.
+            f.dev_Brilatro.sxMode = SX_MODE.AUX;
+            Ui.Get<CheckBox>(f, "sxPDn_CB").Checked = true;
+            Ui.Get<CheckBox>(f, "sxPDn_CB").Checked = false;
+            Assert.Equal(0x0, Ui.Chip(f.dev_Brilatro, 7) & 0x2);
         });
     }
 
@@ -171,6 +177,8 @@ public class WindowTests
             Assert.Equal(1 << 7, f.dev_Brilatro.usbIfce._clk_mask);
             Assert.Contains("CLK_PIN:7", Ui.Saved());
             clk.Text = "12";
+            clk.Text = "-";
+            clk.Text = "x";
             clk.Text = "";
             Assert.Equal(7, f.dev_Brilatro.clk_pin);
             Ui.Get<TextBox>(f, "ldPin_TB").Text = "6";
@@ -195,6 +203,8 @@ public class WindowTests
             TypeAddress(f, "x1A");
             Assert.Equal("0x1A", Ui.Get<TextBox>(f, "visMuxAddr_TB").Text);
             Assert.Contains("RD_ADR:26", Ui.Saved());
+            TypeAddress(f, "zz");
+            Assert.Equal(0x1A, f.dev_Brilatro.visMuxAddr);
 
             TypeAddress(f, "0xb");
             Assert.Equal(0xB, f.dev_Brilatro.visMuxAddr);
