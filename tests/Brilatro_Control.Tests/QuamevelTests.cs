@@ -3,7 +3,7 @@ using System.IO;
 using Quamevel;
 using Xunit;
 
-// Quamevel's public calls for other callers (L1..L9 of JOBS.md), and the rules they rest on.
+// Quamevel's public calls for other callers, and the rules they rest on.
 public class QuamevelTests
 {
     static string Temp(string name)
@@ -14,7 +14,7 @@ public class QuamevelTests
     }
 
     [Fact]
-    public void L1_prog_synth_programs_the_chip_for_the_frequency()
+    public void Prog_synth_programs_the_chip_for_the_frequency()
     {
         Ui.WithDevice(d =>
         {
@@ -49,7 +49,7 @@ public class QuamevelTests
     }
 
     [Fact]
-    public void L2_register_writes_and_the_read_only_rule()
+    public void Register_writes_and_the_read_only_rule()
     {
         Ui.WithDevice(d =>
         {
@@ -79,7 +79,7 @@ public class QuamevelTests
     }
 
     [Fact]
-    public void L3_register_read_back_returns_what_the_SPI_frame_wrote()
+    public void Register_read_back_returns_what_the_SPI_frame_wrote()
     {
         Ui.WithDevice(d =>
         {
@@ -97,7 +97,7 @@ public class QuamevelTests
     }
 
     [Fact]
-    public void L4_field_setters_change_their_bits_only()
+    public void Field_setters_change_their_bits_only()
     {
         Ui.WithDevice(d =>
         {
@@ -135,7 +135,7 @@ public class QuamevelTests
     }
 
     [Fact]
-    public void L5_CfgFile_loads_register_lines_and_skips_comments_and_groups()
+    public void CfgFile_loads_register_lines_and_skips_comments_and_groups()
     {
         string file = Temp("regs.cfg");
         File.WriteAllText(file, "// comment\n[Brilatro REGISTERS]\n\nREG8=8,1A2,False,True\nREG0xB=B,ABC,True,False\nno equals sign\n");
@@ -152,7 +152,7 @@ public class QuamevelTests
     }
 
     [Fact]
-    public void L6_SaveAteCmds_writes_the_text_to_the_file()
+    public void SaveAteCmds_writes_the_text_to_the_file()
     {
         string file = Temp("cmds.scp");
         File.WriteAllText(file, "old content\nmore\n");
@@ -161,7 +161,7 @@ public class QuamevelTests
     }
 
     [Fact]
-    public void L7_Get_OutputFilename_takes_the_first_unused_suffix()
+    public void Get_OutputFilename_takes_the_first_unused_suffix()
     {
         string stub = Temp("result");
         File.WriteAllText(stub + ".xlsx", "");
@@ -173,7 +173,7 @@ public class QuamevelTests
     }
 
     [Fact]
-    public void L8_bit_fields_two_complement_and_register_map_look_up()
+    public void Bit_fields_two_complement_and_register_map_look_up()
     {
         Register r = new Register(3, "REG_3_AUX_NDIV", 0x0F0);
         Assert.Equal(7, r[4, 3]);
@@ -194,7 +194,7 @@ public class QuamevelTests
     }
 
     [Fact]
-    public void L9_settings_round_trip_with_FULL_PDN_before_PDN_and_the_send_flag()
+    public void Settings_round_trip_with_FULL_PDN_before_PDN_and_the_send_flag()
     {
         string file = Temp("round.cfg");
         Ui.WithDevice(d =>

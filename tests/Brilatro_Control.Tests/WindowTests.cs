@@ -6,11 +6,11 @@ using Brilatro_Control;
 using Quamevel;
 using Xunit;
 
-// The main window's jobs (W1..W19 of JOBS.md), driven through its controls.
+// The main window's jobs, driven through its controls.
 public class WindowTests
 {
     [Fact]
-    public void W1_start_loads_the_settings_opens_the_dongle_and_programs_the_chip()
+    public void Start_loads_the_settings_opens_the_dongle_and_programs_the_chip()
     {
         Ui.WithForm(f =>
         {
@@ -28,7 +28,7 @@ public class WindowTests
     }
 
     [Fact]
-    public void W2_disconnect_and_connect_buttons()
+    public void Disconnect_and_connect_buttons()
     {
         Ui.WithForm(f =>
         {
@@ -47,7 +47,7 @@ public class WindowTests
     }
 
     [Fact]
-    public void W3_lock_detect_indicator_follows_the_LD_line_and_the_pulse_button_clears_it()
+    public void Lock_detect_indicator_follows_the_LD_line_and_the_pulse_button_clears_it()
     {
         Ui.WithForm(f =>
         {
@@ -62,7 +62,7 @@ public class WindowTests
     }
 
     [Fact]
-    public void W4_vco_frequency_reprograms_the_dividers_and_is_saved()
+    public void Vco_frequency_reprograms_the_dividers_and_is_saved()
     {
         Ui.WithForm(f =>
         {
@@ -76,7 +76,7 @@ public class WindowTests
     }
 
     [Fact]
-    public void W5_frequency_increment_becomes_the_vco_step_and_is_saved()
+    public void Frequency_increment_becomes_the_vco_step_and_is_saved()
     {
         Ui.WithForm(f =>
         {
@@ -87,7 +87,7 @@ public class WindowTests
     }
 
     [Fact]
-    public void W6_W7_crystal_and_reference_divider_recompute_the_dividers()
+    public void Crystal_and_reference_divider_recompute_the_dividers()
     {
         Ui.WithForm(f =>
         {
@@ -104,7 +104,7 @@ public class WindowTests
     }
 
     [Fact]
-    public void W8_mode_radios_set_the_register_7_mode_bits_and_the_fraction()
+    public void Mode_radios_set_the_register_7_mode_bits_and_the_fraction()
     {
         Ui.WithForm(f =>
         {
@@ -128,7 +128,7 @@ public class WindowTests
     }
 
     [Fact]
-    public void W9_phase_detector_gain_sets_register_6_low_bits()
+    public void Phase_detector_gain_sets_register_6_low_bits()
     {
         Ui.WithForm(f =>
         {
@@ -138,7 +138,7 @@ public class WindowTests
     }
 
     [Fact]
-    public void W10_power_down_boxes_set_register_7_bits_and_disable_the_synth_controls()
+    public void Power_down_boxes_set_register_7_bits_and_disable_the_synth_controls()
     {
         Ui.WithForm(f =>
         {
@@ -167,7 +167,7 @@ public class WindowTests
     }
 
     [Fact]
-    public void W11_pin_boxes_reconfigure_the_port_and_ignore_bad_or_empty_numbers()
+    public void Pin_boxes_reconfigure_the_port_and_ignore_bad_or_empty_numbers()
     {
         Ui.WithForm(f =>
         {
@@ -196,7 +196,7 @@ public class WindowTests
     }
 
     [Fact]
-    public void W12_typed_hex_address_is_parsed_saved_and_read_back()
+    public void Typed_hex_address_is_parsed_saved_and_read_back()
     {
         Ui.WithForm(f =>
         {
@@ -215,7 +215,7 @@ public class WindowTests
     }
 
     [Fact]
-    public void W13_step_or_lock_detect_and_pll_ldo_radios()
+    public void Step_or_lock_detect_and_pll_ldo_radios()
     {
         Ui.WithForm(f =>
         {
@@ -234,7 +234,7 @@ public class WindowTests
     }
 
     [Fact]
-    public void W14_register_C_fields_register_B_bits_and_register_9()
+    public void Register_C_fields_register_B_bits_and_register_9()
     {
         Ui.WithForm(f =>
         {
@@ -256,7 +256,7 @@ public class WindowTests
     }
 
     [Fact]
-    public void W15_write_register_and_write_all_buttons()
+    public void Write_register_and_write_all_buttons()
     {
         Ui.WithForm(f =>
         {
@@ -273,7 +273,7 @@ public class WindowTests
     }
 
     [Fact]
-    public void W16_load_defaults_loads_the_fractional_set_up_and_programs_it()
+    public void Load_defaults_loads_the_fractional_set_up_and_programs_it()
     {
         Ui.WithForm(f =>
         {
@@ -288,7 +288,7 @@ public class WindowTests
     }
 
     [Fact]
-    public void W17_about_dialog_shows_version_and_date()
+    public void About_dialog_shows_version_and_date()
     {
         Ui.WithForm(f =>
         {
@@ -305,7 +305,7 @@ public class WindowTests
     }
 
     [Fact]
-    public void W18_W19_exit_closes_the_command_log_that_recorded_every_write()
+    public void Exit_closes_the_command_log_that_recorded_every_write()
     {
         Device dev = null;
         Ui.WithForm(f =>
