@@ -904,9 +904,9 @@ namespace Quamevel
                 // Bit 4 of REG_0xE chooses whether the N register holds DIV_N minus 32 or DIV_N
                 // itself. Math.Abs hides a negative result when DIV_N is below 32.
                 if ((Convert.ToInt16(reg_group[0][14].Value) & 0x10) == 0)
-                    reg_group[0][3].Value = (int)Math.Abs(DIV_N - 32);
+                    reg_group[0][3].Value = Math.Abs(DIV_N - 32);
                 else
-                    reg_group[0][3].Value = (int)Math.Abs(DIV_N);
+                    reg_group[0][3].Value = Math.Abs(DIV_N);
                 reg_group[0][4].Value = 0;
                 val = reg_group[0][5].Value;
                 // AUX uses bits 9:5 of REF_DIV_REG for its reference divider. The mask keeps bits
@@ -1052,10 +1052,10 @@ namespace Quamevel
 	    /* then the first unused suffix wins on end of search */
 	
         int version=0;
-        bool continue1 = true;
+        bool exists = true;
 
 	    // The non-short-circuit & still stops the loop correctly, because both operands are bool.
-	    while ((version <= 1000) & continue1)
+	    while ((version <= 1000) & exists)
         { 
   		    if (version == 0)
             {
@@ -1071,8 +1071,8 @@ namespace Quamevel
   			    else
                     filename = stub + "_" + (version).ToString("000") + ".xls";
             }
-  		    continue1 = File.Exists(filename);
-  		    if (continue1 == true) version++;
+  		    exists = File.Exists(filename);
+  		    if (exists == true) version++;
 	    }
 
 	    return true;
@@ -1129,9 +1129,9 @@ namespace Quamevel
             DIV_N = nDiv_val;
             // This only updates the map. The caller must write REG_0 for it to reach the device.
             if ((Convert.ToInt16(reg_group[0][14].Value) & 0x10) == 0)
-                reg_group[0][0].Value = (int)Math.Abs(DIV_N - 32);
+                reg_group[0][0].Value = Math.Abs(DIV_N - 32);
             else
-                reg_group[0][0].Value = (int)Math.Abs(DIV_N);
+                reg_group[0][0].Value = Math.Abs(DIV_N);
         }
 
         public void set_Main_Dividend_LSB(int lsb_val)

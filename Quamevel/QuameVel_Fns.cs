@@ -373,8 +373,8 @@ namespace Quamevel
 
             while ((txt = sr.ReadLine()) != null)
             {
-                char[] spl_str_loc1 = { '=' };
-                char[] spl_str_loc2 = { ',' };
+                char[] name_sep = { '=' };
+                char[] field_sep = { ',' };
 
                 if (txt == "")
                     continue;
@@ -386,15 +386,15 @@ namespace Quamevel
                 if (txt[0] == '[' && txt[txt.Length - 1] == ']')  // is group
                     continue;
 
-                txtarr = txt.Split(spl_str_loc1);
+                txtarr = txt.Split(name_sep);
                 // Split returns the whole line when there is no '='. Such lines are skipped.
                 if (txtarr[0] != txt)
                 {
                     // The text after '=' is comma-separated: hex address, hex value, read-only
                     // flag, send flag. Unlike LoadValues, all of them are applied whatever the
                     // send flag is.
-                    txtarr = txtarr[1].Split(spl_str_loc2);
-                    adr = (ushort)Convert.ToUInt16(txtarr[0], 16);
+                    txtarr = txtarr[1].Split(field_sep);
+                    adr = Convert.ToUInt16(txtarr[0], 16);
                     device.reg[adr].Value = Convert.ToInt32(txtarr[1], 16);
                     device.reg[adr].ReadOnly = Convert.ToBoolean(txtarr[2]);
                     device.reg[adr].SendEnable = Convert.ToBoolean(txtarr[3]);
@@ -558,8 +558,7 @@ namespace Quamevel
                         // Group header lines look like "[Name,True]". The brackets are trimmed,
                         // and the name must match a group name exactly, case included. A header
                         // whose name matches no group is ignored.
-                        int n1 = device.reg_group_count;
-                        for (int k = 0; k < n1; k++)
+                        for (int k = 0; k < device.reg_group_count; k++)
                         {
                             if (txtarr[0] == device.reg_group[k].Name)
                             {

@@ -87,9 +87,9 @@ namespace Quamevel
         private int WriteToFTDI(byte data)
         {
             UInt32 numBytesWritten = 0;
-            byte[] aa = { data };
+            byte[] buffer = { data };
 
-            ftStatus = myFtdiDevice.Write(aa, 1, ref numBytesWritten);
+            ftStatus = myFtdiDevice.Write(buffer, 1, ref numBytesWritten);
             
             // Status comes back as an int; the byte count written is not checked.
             return (int)ftStatus;
@@ -114,10 +114,10 @@ namespace Quamevel
         }
         private int ReadFromFTDI()
         {
-            byte aa = 0;
-            ftStatus = myFtdiDevice.GetPinStates(ref aa);
+            byte pins = 0;
+            ftStatus = myFtdiDevice.GetPinStates(ref pins);
             // Pin states are returned even when the call fails, in which case the value is 0.
-            return aa;
+            return pins;
         }
         #endregion
 
@@ -203,7 +203,7 @@ namespace Quamevel
         {
             // Frame is address above data: with _dataLen 12, address 0x3 and value 0xABC give
             // 0x3ABC; value is not masked, so bits above 12 spill into the address field.
-            int addr = (address << _dataLen) + value;
+            int frame = (address << _dataLen) + value;
             // Starts at the top bit of the 16-bit frame (1 << 15 with the lengths set in
             // ConfigusbPort) and walks down, so bits go out MSB first.
             Int64 mask = ((1 << (_addrLen + _dataLen - 1)) & 0xFFFF);
@@ -216,7 +216,7 @@ namespace Quamevel
                 // Data is set up before the clock rises, so the chip samples a settled level on
                 // the rising edge.
                 _port_value &= ~_data_mask;
-                if ((addr & mask) != 0)
+                if ((frame & mask) != 0)
                     _port_value |= _data_mask;
                 WriteToFTDI((byte)(_port_value));
                 set_clk();
@@ -253,42 +253,41 @@ namespace Quamevel
         }
         public int ReadFromDev(ref LogFile ateLog, int address)
         {
-            int value3, addr;
-            int value2;
-            int tmpMask;
-            value2 =0;
+            int bit;
+            int value;
+            int mask;
+            value =0;
             // Only the 4 address bits are sent for a read, MSB first, with no data field.
-            tmpMask = (1 << _addrLen - 1);
-            addr = address;
+            mask = (1 << _addrLen - 1);
             // Set CS Low
             _port_value &= ~_cs_mask;
             WriteToFTDI((byte)(_port_value));
             // Send Address        
-            while (tmpMask != 0)
+            while (mask != 0)
             {
                 _port_value &= ~_data_mask;
-                if (((addr) & tmpMask) != 0)
+                if ((address & mask) != 0)
                     _port_value |= _data_mask;
                 WriteToFTDI((byte)(_port_value));
                 set_clk();
                 clr_clk();
-                tmpMask >>= 1; // Shift address
+                mask >>= 1; // Shift address
             }
 
             // Read the 12bit value
-            value2 = 0;
+            value = 0;
             for (int i = 0; i < _dataLen; i++)
             {
                 //clock falling edge
                 clr_clk();
                 // read value from usb port
-                value3 = this.ReadFromFTDI();
+                bit = this.ReadFromFTDI();
                 // The read-back line is inverted here and the whole word is inverted again below,
                 // so the two flips cancel and the pin level is what ends up in the result.
-                value3 = value3 ^ _visMux_mask;
-                value3 = (value3 & _visMux_mask) >> (_visMux_shift);
+                bit = bit ^ _visMux_mask;
+                bit = (bit & _visMux_mask) >> (_visMux_shift);
                 // First bit read lands in bit 11, so the data comes back MSB first.
-                value2 += (value3 << (_dataLen - 1 - i));
+                value += (bit << (_dataLen - 1 - i));
                 // CS goes high before the last rising clock edge, inside the loop rather than
                 // after it.
                 if (i == _dataLen - 1)
@@ -301,12 +300,12 @@ namespace Quamevel
             }
             clr_clk();
             // Keeps only the low 12 bits, since ~ also sets every bit above the data field.
-            int tmpMask2 = (int)Math.Pow(2, _dataLen) - 1;
-            value2 = (~value2) & tmpMask2;
+            int valueMask = (int)Math.Pow(2, _dataLen) - 1;
+            value = (~value) & valueMask;
             // Write IDLE condition
             this.WriteDefaultValue();
-            ateLog.WriteLine("readbb:: Address: " + address.ToString("X") + ":: Data:" + value2);
-            return (value2);
+            ateLog.WriteLine("readbb:: Address: " + address.ToString("X") + ":: Data:" + value);
+            return (value);
         }
     }
 }
