@@ -50,7 +50,6 @@ namespace Brilatro_Control
         public string imageFilePath = "";
 
         GroupBox[] groupArray = new GroupBox[12];
-        int regsgrpind = 0;                                         // Temporary variable
         bool pause = false;
         bool ready = false;                                         // MainForm is loaded and usable
         public bool cableCalExit = false;
@@ -113,7 +112,6 @@ namespace Brilatro_Control
         {
             while (true)
             {
-                bool d = true;
             }
         }
 
@@ -214,7 +212,7 @@ namespace Brilatro_Control
                 Reg0xB_54_3_RB.Checked = true;
 
             update_freqST_LD_Bit();
-            REG9_11_0_NUD.Value = (decimal)dev_Brilatro.REG9_val;
+            REG9_11_0_NUD.Value = dev_Brilatro.REG9_val;
 
             ready = true;
         }
@@ -440,12 +438,12 @@ namespace Brilatro_Control
             {
                 dev_Brilatro.ateLog.WriteLine("Manual RDIV value Change");
                 dev_Brilatro.DIV_R = Convert.ToInt16(rDiv_NUD.Value);
-                // Register 5 holds the reference divider, stored as DIV_R minus one. In sxMode 0
+                // Register 5 holds the reference divider, stored as DIV_R minus one. In MAIN mode
                 // it fills bits 4..0 (mask 0xFE0 keeps the rest), so DIV_R 10 writes 9 there.
                 // Otherwise it goes in bits 9..5 (mask 0xC1F keeps bits 11..10 and 4..0), so DIV_R
                 // 10 adds 9 << 5 = 0x120.
                 int temp = dev_Brilatro.reg_group[0][5].Value;
-                if (dev_Brilatro.sxMode == 0)
+                if (dev_Brilatro.sxMode == SX_MODE.MAIN)
                 {
                     temp = temp & 0xFE0;
                     // The & 0x1F keeps only five bits, so a DIV_R above 32 wraps, and a DIV_R of 0
@@ -658,9 +656,9 @@ namespace Brilatro_Control
 
         public void regStat_update()
         {
-            if (dev_Brilatro.sxMode == 0)
+            if (dev_Brilatro.sxMode == SX_MODE.MAIN)
             {
-                // In sxMode 0 the main divider registers 0..2 are shown. Otherwise the aux
+                // In MAIN mode the main divider registers 0..2 are shown. Otherwise the aux
                 // registers 3 and 4 are shown and the LSB field is hidden. X3 pads to three hex
                 // digits for the 12-bit registers.
                 nDivider_TB.Text = "0x" + dev_Brilatro.reg_group[0][0].Value.ToString("X3");
@@ -736,9 +734,9 @@ namespace Brilatro_Control
                 }
                 else
                 {
-                    // Clearing depends on the mode: bit 1 in sxMode 0, otherwise bits 1 and 4.
+                    // Clearing depends on the mode: bit 1 in MAIN mode, otherwise bits 1 and 4.
                     // update_synth_panel clears bit 4 on every call.
-                    if (dev_Brilatro.sxMode == 0)
+                    if (dev_Brilatro.sxMode == SX_MODE.MAIN)
                         dev_Brilatro.reg_group[0][7].Value &= 0xFFD;
                     else
                         dev_Brilatro.reg_group[0][7].Value &= 0xFED;
