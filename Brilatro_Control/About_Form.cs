@@ -4,27 +4,27 @@ using System.Windows.Forms;
 namespace Brilatro_Control
 {
     /// <summary>
-    /// About dialog: mainForm fills label5 with the version and label6 with the date.
+    /// About dialog: mainForm fills version_LBL with the version and date_LBL with the date.
     /// </summary>
     public class About_Form : Form
     {
-        public Label label5 = new Label();
-        public Label label6 = new Label();
+        public Label version_LBL = new Label();
+        public Label date_LBL = new Label();
 
         public About_Form()
         {
-            Label label1 = new Label();
-            label1.Text = "Brilatro_Control - Wide-band Fractional-N Synthesizer";
-            label1.SetBounds(12, 12, 360, 20);
-            Label label2 = new Label();
-            label2.Text = "Version :";
-            label2.SetBounds(12, 40, 70, 20);
-            label5.SetBounds(90, 40, 280, 20);
-            Label label3 = new Label();
-            label3.Text = "Date :";
-            label3.SetBounds(12, 64, 70, 20);
-            label6.SetBounds(90, 64, 280, 20);
-            Controls.AddRange(new Control[] { label1, label2, label5, label3, label6 });
+            Label title_LBL = new Label();
+            title_LBL.Text = "Brilatro_Control - Wide-band Fractional-N Synthesizer";
+            title_LBL.SetBounds(12, 12, 360, 20);
+            Label versionCaption_LBL = new Label();
+            versionCaption_LBL.Text = "Version :";
+            versionCaption_LBL.SetBounds(12, 40, 70, 20);
+            version_LBL.SetBounds(90, 40, 280, 20);
+            Label dateCaption_LBL = new Label();
+            dateCaption_LBL.Text = "Date :";
+            dateCaption_LBL.SetBounds(12, 64, 70, 20);
+            date_LBL.SetBounds(90, 64, 280, 20);
+            Controls.AddRange(new Control[] { title_LBL, versionCaption_LBL, version_LBL, dateCaption_LBL, date_LBL });
             ClientSize = new Size(384, 96);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = false;

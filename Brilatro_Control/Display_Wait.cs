@@ -10,11 +10,11 @@ namespace Brilatro_Control
     {
         public Display_Wait()
         {
-            Label label1 = new Label();
-            label1.Text = "Brilatro_Control is starting, please wait...";
-            label1.Dock = DockStyle.Fill;
-            label1.TextAlign = ContentAlignment.MiddleCenter;
-            Controls.Add(label1);
+            Label wait_LBL = new Label();
+            wait_LBL.Text = "Brilatro_Control is starting, please wait...";
+            wait_LBL.Dock = DockStyle.Fill;
+            wait_LBL.TextAlign = ContentAlignment.MiddleCenter;
+            Controls.Add(wait_LBL);
             ClientSize = new Size(300, 80);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             ControlBox = false;

@@ -90,7 +90,7 @@ namespace Brilatro_Control
             dev_Brilatro.resFileOptNew = false;
             
             timer1.Enabled = true;
-            timer2.Enabled = true;
+            ldPoll_TMR.Enabled = true;
             progress_LBL.Enabled = true;
             progress_LBL.Visible = true;
 
@@ -299,7 +299,7 @@ namespace Brilatro_Control
 
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void mainForm_Load(object sender, EventArgs e)
         {
 
 
@@ -307,10 +307,10 @@ namespace Brilatro_Control
 
      
         
-        public void timer2_Tick(object sender, EventArgs e)
+        public void ldPoll_TMR_Tick(object sender, EventArgs e)
         {
             // This runs on every timer tick and reads usbIfce without a null check, so usbIfce has
-            // to exist before timer2 is enabled.
+            // to exist before ldPoll_TMR is enabled.
             if (dev_Brilatro.usbIfce.readLDbit())
                 LD_BTN.BackColor = Color.Green;
             else
@@ -319,15 +319,15 @@ namespace Brilatro_Control
 
         private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            About_Form About_Form1 = new About_Form();
+            About_Form aboutForm = new About_Form();
 
-            About_Form1.label5.Text = app_version;
-            About_Form1.label6.Text = app_date;
+            aboutForm.version_LBL.Text = app_version;
+            aboutForm.date_LBL.Text = app_date;
 
-            About_Form1.Show();
+            aboutForm.Show();
         }
 
-        private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+        private void mainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             dev_Brilatro.CleanUp();
             // The flag is set after the device cleanup on every close, not only on faults.
@@ -607,7 +607,7 @@ namespace Brilatro_Control
         }
 
 
-        private void button18_Click(object sender, EventArgs e)
+        private void ldPulse_BTN_Click(object sender, EventArgs e)
         {
             // Pulses the LD line high for 100 ms, then clears it.
             dev_Brilatro.usbIfce.set_ld();

@@ -55,7 +55,7 @@ public class WindowTests
             f.dev_Brilatro.usbIfce.set_ld();
             Ui.Pump(700);
             Assert.Equal(Color.Green, ld.BackColor);
-            Ui.Get<Button>(f, "button18").PerformClick();
+            Ui.Get<Button>(f, "ldPulse_BTN").PerformClick();
             Ui.Pump(700);
             Assert.Equal(Color.Red, ld.BackColor);
         });
@@ -298,8 +298,8 @@ public class WindowTests
                 if (open is About_Form)
                     about = (About_Form)open;
             Assert.NotNull(about);
-            Assert.Equal("2.0.8", about.label5.Text);
-            Assert.NotEqual("", about.label6.Text);
+            Assert.Equal("2.0.8", about.version_LBL.Text);
+            Assert.NotEqual("", about.date_LBL.Text);
             about.Close();
         });
     }
