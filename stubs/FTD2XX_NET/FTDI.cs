@@ -88,11 +88,11 @@ namespace FTD2XX_NET
             return FT_STATUS.FT_OK;
         }
 
-        public FT_STATUS GetPinStates(ref byte bitMode)
+        public FT_STATUS GetPinStates(ref byte pinStates)
         {
             if (!is_open)
                 return FT_STATUS.FT_DEVICE_NOT_OPENED;
-            bitMode = pins;
+            pinStates = pins;
             return FT_STATUS.FT_OK;
         }
 
